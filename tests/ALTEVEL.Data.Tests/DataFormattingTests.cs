@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using System.Linq;
 using ALTEVEL.Data;
 using log4net;
 using log4net.Appender;
