@@ -28,7 +28,7 @@ namespace ALTEVEL.Data
 
                 foreach (object arg in args)
                 {
-                    message = string.Format(CultureInfo.CurrentCulture, "{0}, {1}", message, arg.ToString());
+                    message = string.Format(CultureInfo.CurrentCulture, "{0}, {1}", message, arg);
                 }
             }
 

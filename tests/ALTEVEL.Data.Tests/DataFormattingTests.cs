@@ -38,9 +38,10 @@ namespace ALTEVEL.Data.Tests
             {
                 Assert.Equal("a {1}, 5", "a {1}".SafeFormat(5));
                 Assert.Equal("b {, 1, x", "b {".SafeFormat(1, "x"));
+                Assert.Equal("c {2}, , 2", "c {2}".SafeFormat(null, 2));
 
                 LoggingEvent[] events = appender.GetEvents();
-                Assert.Equal(2, events.Length);
+                Assert.Equal(3, events.Length);
                 Assert.All(events, e => Assert.Equal(Level.Error, e.Level));
                 Assert.All(events, e => Assert.Equal("Format exception (string.SafeFormat)", e.RenderedMessage));
                 Assert.All(events, e => Assert.IsType<FormatException>(e.ExceptionObject));
